@@ -17,7 +17,8 @@ namespace GST_Data_Manager
     {
 		/// <summary>
 		/// These values serve as indices both into the DataTable columns and into the fields of a
-		/// split file line.
+		/// split file line, once the line is given an empty 番号 field in front. col counts the
+		/// line's own fields.
 		/// </summary>
 		private enum DataCategory
 		{
@@ -251,14 +252,14 @@ namespace GST_Data_Manager
 					worker.ReportProgress(percent, "アクセス中･･･");
 				}
 
-				temp = tempText.Split(',');
-				int col = temp.Length;
+				temp = ("," + tempText).Split(',');
+				int col = temp.Length - 1;
 
 				if (col >= 5) {
 					// クラブが変なら読み飛ばす
 					club = temp[(int)DataCategory.club].Trim();
 					// A club name must be one or two characters. This also drops the header line,
-					// whose field at this index is the word "date".
+					// whose field at this index is the word "club".
 					if (club == string.Empty || club.Length > 2) {
 						continue;
 					}
@@ -444,8 +445,8 @@ namespace GST_Data_Manager
 				}
 
 				foreach (string line in buf) {
-					temp = line.Split(',');
-					int col = temp.Length;
+					temp = ("," + line).Split(',');
+					int col = temp.Length - 1;
 					if (col >= 5) {
 						// クラブが変なら読み飛ばす
 						club = temp[(int)DataCategory.club].Trim();
@@ -827,8 +828,8 @@ namespace GST_Data_Manager
 				}
 
 				foreach (string line in buf) {
-					temp = line.Split(',');
-					int col = temp.Length;
+					temp = ("," + line).Split(',');
+					int col = temp.Length - 1;
 					// 「テンポ」がなくても読み込む
 					if (col >= 6) {
 						// クラブが変なら読み飛ばす
