@@ -378,7 +378,9 @@ namespace GST_Data_Manager
         {
             this.IsCompleted = true;
             // Hiding the form ends ShowDialog in the caller. IsCompleted tells a caller that has
-            // not shown the form yet to skip ShowDialog.
+            // not shown the form yet to skip ShowDialog. The DialogResult ends a modal form as a
+            // closed one, so Mono enables again the windows that ShowDialog disabled.
+            this.DialogResult = DialogResult.OK;
             this.Visible = false;
             // The worker is no longer busy here, so the deferred close passes FormClosing.
             if (this.IsFormClosing) {
