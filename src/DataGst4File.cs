@@ -14,7 +14,7 @@ namespace GST_Data_Manager
         /// </summary>
         public string GetDataPathDef()
         {
-            return Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\GST Data Manager\\data";
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "GST Data Manager", "data");
         }
 
         /// <summary>
