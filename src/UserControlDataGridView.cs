@@ -10,6 +10,10 @@ namespace GST_Data_Manager
     {
         DataTable data;
         string[] headList;
+        /// <summary>
+        /// Set when the grid raises SortCompare during a column sort.
+        /// </summary>
+        bool isSortCompareRaised;
 
         public bool ShowCellFocus
         {
@@ -126,6 +130,43 @@ namespace GST_Data_Manager
                 {
                     e.Value = data2;
                 }
+            }
+        }
+
+        protected override void OnSortCompare(DataGridViewSortCompareEventArgs e)
+        {
+            isSortCompareRaised = true;
+            base.OnSortCompare(e);
+        }
+
+        /// <summary>
+        /// Mono's grid sorts a column by its cells alone and never raises SortCompare. Where the
+        /// base sort raised none, the rows are put in the order that the SortCompare handlers give;
+        /// a column that no handler takes keeps the base order.
+        /// </summary>
+        public override void Sort(DataGridViewColumn dataGridViewColumn, System.ComponentModel.ListSortDirection direction)
+        {
+            isSortCompareRaised = false;
+            base.Sort(dataGridViewColumn, direction);
+            if (isSortCompareRaised || Rows.Count < 2)
+            {
+                return;
+            }
+            int col = dataGridViewColumn.Index;
+            int sign = (direction == System.ComponentModel.ListSortDirection.Ascending) ? 1 : -1;
+            bool handled = true;
+            var rows = Rows.Cast<DataGridViewRow>().ToList();
+            rows.Sort((x, y) =>
+            {
+                var e = new DataGridViewSortCompareEventArgs(dataGridViewColumn, x.Cells[col].Value, y.Cells[col].Value, x.Index, y.Index);
+                OnSortCompare(e);
+                handled &= e.Handled;
+                return sign * e.SortResult;
+            });
+            if (handled)
+            {
+                Rows.Clear();
+                Rows.AddRange(rows.ToArray());
             }
         }
 
