@@ -62,8 +62,9 @@ namespace NPlot.Windows
                 return;
             }
             bool isDate = plots.Any(kv => kv.Value.IsDateAxis);
-            // Half a unit (a day, or a tempo) beside the outer bars, and 5% above and below.
-            double xMin = xs.Min() - 0.5, xMax = xs.Max() + 0.5;
+            // Half a unit (a day, or a tempo) or 3% beside the outer bars, and 5% above and below.
+            double xPad = Math.Max((xs.Max() - xs.Min()) * 0.03, 0.5);
+            double xMin = xs.Min() - xPad, xMax = xs.Max() + xPad;
             double yPad = Math.Max((ys.Max() - ys.Min()) * 0.05, 0.01);
             double yMin = ys.Min() - yPad, yMax = ys.Max() + yPad;
             Func<double, double, PointF> map = (x, y) => new PointF(
