@@ -154,20 +154,20 @@ namespace GST_Data_Manager
             }
             int col = dataGridViewColumn.Index;
             int sign = (direction == System.ComponentModel.ListSortDirection.Ascending) ? 1 : -1;
-            bool handled = true;
-            var rows = Rows.Cast<DataGridViewRow>().ToList();
-            rows.Sort((x, y) =>
+            Func<DataGridViewRow, DataGridViewRow, DataGridViewSortCompareEventArgs> compare = (x, y) =>
             {
                 var e = new DataGridViewSortCompareEventArgs(dataGridViewColumn, x.Cells[col].Value, y.Cells[col].Value, x.Index, y.Index);
                 OnSortCompare(e);
-                handled &= e.Handled;
-                return sign * e.SortResult;
-            });
-            if (handled)
+                return e;
+            };
+            if (!compare(Rows[0], Rows[1]).Handled)
             {
-                Rows.Clear();
-                Rows.AddRange(rows.ToArray());
+                return;
             }
+            var rows = Rows.Cast<DataGridViewRow>().ToList();
+            rows.Sort((x, y) => sign * compare(x, y).SortResult);
+            Rows.Clear();
+            Rows.AddRange(rows.ToArray());
         }
 
         protected override void Dispose(bool disposing)
