@@ -270,6 +270,7 @@ namespace GST_Data_Manager
             // 
             // dataGridView1
             // 
+            this.dataGridView1.ColumnHeadersHeight = 26;
             this.dataGridView1.Dock = System.Windows.Forms.DockStyle.Top;
             this.dataGridView1.Location = new System.Drawing.Point(0, 0);
             this.dataGridView1.Name = "dataGridView1";

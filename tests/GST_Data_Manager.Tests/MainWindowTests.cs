@@ -82,6 +82,14 @@ namespace GST_Data_Manager.Tests
 
                 Find<ComboBox>(form, "comboBoxItem").SelectedItem = "推定飛距離";
                 Assert.Equal(new[] { "W1", "250", "225", "200" }, Row(grid, 0));
+                // The header row draws its names: dark text on the orange cells.
+                using (var bmp = new Bitmap(grid.Width, grid.Height))
+                {
+                    grid.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+                    Assert.Contains(Enumerable.Range(2, grid.ColumnHeadersHeight - 4).SelectMany(
+                        y => Enumerable.Range(2, grid.Columns[0].Width - 4).Select(x => bmp.GetPixel(x, y))),
+                        c => c.GetBrightness() < 0.3);
+                }
             }
         }
 
