@@ -151,6 +151,7 @@ namespace GST_Data_Manager
             if (ds != null)
             {
                 dataGridView1.SetSourceDataTable(ds.Tables[item], ref headList);
+                dataGridView1.AutoResizeColumns();
             }
 
             // グラフ

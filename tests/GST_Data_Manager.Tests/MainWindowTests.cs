@@ -82,6 +82,12 @@ namespace GST_Data_Manager.Tests
 
                 Find<ComboBox>(form, "comboBoxItem").SelectedItem = "推定飛距離";
                 Assert.Equal(new[] { "W1", "250", "225", "200" }, Row(grid, 0));
+                // Each value shows whole: "250.00" is not cut short to "250....".
+                foreach (DataGridViewColumn column in grid.Columns)
+                {
+                    string text = Convert.ToString(grid.Rows[0].Cells[column.Index].FormattedValue);
+                    Assert.True(TextRenderer.MeasureText(text, grid.Font).Width < column.Width, text);
+                }
                 // The header row draws its names: dark text on the orange cells.
                 using (var bmp = new Bitmap(grid.Width, grid.Height))
                 {
