@@ -566,15 +566,15 @@ namespace GST_Data_Manager
 			}
 
 			// ファイルへの書出し
-			WriteData(dt, targetFile, worker);
+			bool isWritten = WriteData(dt, targetFile, worker);
 
 			// ファイルの読込み
 			LoadData(worker);
 
 			// 読込みファイルの削除
-			if (isDelete) {
-				// Deletion runs only after the merged file has been written and the data folder
-				// reloaded, so a source is removed after its rows have gone to the new file.
+			if (isDelete && isWritten) {
+				// Deletion runs only when the merged file has been written, after the data folder
+				// is reloaded, so a source is removed after its rows have gone to the new file.
 				bool isError = false;
 				foreach (FileInfo f in delList) {
 					try {
@@ -618,11 +618,13 @@ namespace GST_Data_Manager
 		/// ファイルへの書出し(任意ファイル)
 		/// </summary>
 		/// <param name="dt"></param>
-		public void WriteData(DataTable dt, string dstFilePath, BackgroundWorker worker)
+		/// <returns>書出しできたらtrue</returns>
+		public bool WriteData(DataTable dt, string dstFilePath, BackgroundWorker worker)
 		{
 			if (dt == null) {
-				return;
+				return false;
 			}
+			bool ret = true;
 
 			// データを作成
 			int tempLength = dt.Rows.Count;
@@ -684,6 +686,7 @@ namespace GST_Data_Manager
 				// header is written.
 				buf = new StringBuilder("headspeed,ballspeed,distance,meet,club,date,time,tempo");
 				buf.AppendLine();
+				ret = false;
 				DebugOut(e, "WriteData", 1);
 			}
 
@@ -699,12 +702,14 @@ namespace GST_Data_Manager
 					sw.Flush();
 				}
 				else {
+					ret = false;
 					MessageBox.Show("保存に失敗しました。" + System.Environment.NewLine
 						+ "ファイルが読み取り専用です。", "GSTデータ管理",
 							MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 			}
 			catch (Exception e) {
+				ret = false;
 				DebugOut(e, "WriteData", 2);
 				MessageBox.Show("保存に失敗しました。" + System.Environment.NewLine
 					+ "他のアプリケーションがファイルをアクセスしていないか確認してください。", "GSTデータ管理",
@@ -720,6 +725,7 @@ namespace GST_Data_Manager
 			if (worker != null) {
 				worker.ReportProgress(100, "アクセス中･･･");
 			}
+			return ret;
 		}
 		#endregion
 

@@ -47,6 +47,24 @@ namespace GST_Data_Manager.Tests
         }
 
         [Fact]
+        public void ImportKeepsTheSourcesWhenTheMergedFileIsNotWritten()
+        {
+            using (var folder = new DataFolder())
+            {
+                WriteSources(folder);
+                // A folder stands where today's file would be written.
+                Directory.CreateDirectory(Path.Combine(folder.Data, DateTime.Today.ToString("yyyyMMdd") + ".gs3"));
+
+                using (DataFolder.AnswerMessageBoxes())
+                {
+                    new DataGolf().ImportData(folder.Source, true);
+                }
+
+                Assert.Equal(3, Directory.GetFiles(folder.Source).Length);
+            }
+        }
+
+        [Fact]
         public void SettingAnExistingFolderSavesIt()
         {
             using (var folder = new DataFolder())

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using GST_Data_Manager.Properties;
 using Xunit;
 
@@ -60,6 +62,24 @@ namespace GST_Data_Manager.Tests
                 Write(Data, "202612" + day + ".gs3", lines.ToArray());
             }
             return this;
+        }
+
+        /// <summary>
+        /// Closes each message box the code under test shows, as a user's OK would, until the
+        /// returned timer is disposed.
+        /// </summary>
+        public static IDisposable AnswerMessageBoxes()
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (form.Modal) form.Close();
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         public void Dispose()
