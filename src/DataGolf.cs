@@ -507,9 +507,10 @@ namespace GST_Data_Manager
 
 				// 削除ファイルリストへの追加
 				if (isDelete) {
-					// Only files that contributed at least one row are queued for deletion. Files
-					// skipped for a bad first line, or left unread after the cap, stay on disk.
-					if (isAdd) {
+					// Only files that contributed at least one row and were read before the cap are
+					// queued for deletion. Files skipped for a bad first line, or cut off or left
+					// unread by the cap, stay on disk.
+					if (isAdd && record < 50000) {
 						delList.Add(dirFile);
 					}
 				}

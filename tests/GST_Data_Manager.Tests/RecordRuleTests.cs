@@ -108,7 +108,8 @@ namespace GST_Data_Manager.Tests
                 golf.ImportData(folder.Source, true);
 
                 Assert.Equal(50001, File.ReadAllLines(Path.Combine(folder.Data, DateTime.Today.ToString("yyyyMMdd") + ".gs3")).Length);
-                Assert.Equal(new[] { "small.gs3" }, Directory.GetFiles(folder.Source).Select(Path.GetFileName));
+                // big.gs3 is cut off by the cap, so it stays as well.
+                Assert.Equal(new[] { "big.gs3", "small.gs3" }, Directory.GetFiles(folder.Source).Select(Path.GetFileName).OrderBy(n => n));
             }
         }
 
