@@ -377,10 +377,15 @@ namespace GST_Data_Manager
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             this.IsCompleted = true;
+            // An error thrown by the task is reported here, and the form ends with Abort.
+            if (e.Error != null) {
+                MessageBox.Show("アクセスに失敗しました。", "GSTデータ管理",
+                    MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
             // Hiding the form ends ShowDialog in the caller. IsCompleted tells a caller that has
             // not shown the form yet to skip ShowDialog. The DialogResult ends a modal form as a
             // closed one, so Mono enables again the windows that ShowDialog disabled.
-            this.DialogResult = DialogResult.OK;
+            this.DialogResult = (e.Error == null) ? DialogResult.OK : DialogResult.Abort;
             this.Visible = false;
             // The worker is no longer busy here, so the deferred close passes FormClosing.
             if (this.IsFormClosing) {
