@@ -59,7 +59,9 @@ namespace GST_Data_Manager
         {
             // Every call starts from a fresh copy of the dial image, so earlier needles are
             // discarded. With no usable values only the bare dial is shown.
+            Image old = pictureBoxBall.Image;
             pictureBoxBall.Image = (Image)masterBmp.Clone();
+            if (old != null) old.Dispose();
             Graphics g = Graphics.FromImage(pictureBoxBall.Image);
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 

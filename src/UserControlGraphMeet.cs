@@ -60,7 +60,9 @@ namespace GST_Data_Manager
         {
             // Every call starts from a fresh copy of the resource image, so dots from the previous
             // call are not kept.
+            Image old = pictureBoxMeet.Image;
             pictureBoxMeet.Image = (Image)meetbmp.Clone();
+            if (old != null) old.Dispose();
             Graphics g = Graphics.FromImage(pictureBoxMeet.Image);
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
