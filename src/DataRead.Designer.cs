@@ -189,8 +189,9 @@ namespace GST_Data_Manager
             }
 
             if (srcPath != "") {
-                int result = string.CompareOrdinal(dataPath, 0, srcPath, 0, dataPath.Length);
-                if (result == 0) {
+                string dataDir = dataPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                int result = string.CompareOrdinal(dataDir, 0, srcPath + Path.DirectorySeparatorChar, 0, dataDir.Length);
+                if (result == 0 && dataPath != "") {
                     srcPath = "";
                     MessageBox.Show("データ保存フォルダを読込むことはできません。", "GSTデータ管理", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
