@@ -229,9 +229,9 @@ namespace GST_Data_Manager
 			int tempo;
 
 			string[] temp = null;
-			bool isSucce;
-			bool isSucce2;
-			bool isSucce3;
+			bool isNoDate;
+			bool isNoTime;
+			bool isNoTempo;
 
 			int record = 0;
 			int line = 0;
@@ -270,26 +270,26 @@ namespace GST_Data_Manager
 						double.TryParse(temp[(int)DataCategory.dist], out dist) &&
 						double.TryParse(temp[(int)DataCategory.meet], out meet)
 					) {
-						isSucce = false;
-						isSucce2 = false;
-						isSucce3 = false;
+						isNoDate = false;
+						isNoTime = false;
+						isNoTempo = false;
 
 						// In this reader a date, time or tempo that is absent or unparseable stays
-						// DBNull. The isSucce flags mark that a fallback value was used, so it is
+						// DBNull. The isNo flags mark that a fallback value was used, so it is
 						// not stored.
 						if (col < 6 || !DateTime.TryParse(temp[(int)DataCategory.date], out date)) {
 							date = DateTime.Today;
-							isSucce = true;
+							isNoDate = true;
 						}
 
 						if (col < 7 || !DateTime.TryParse(temp[(int)DataCategory.time], out time)) {
 							time = DateTime.Today;
-							isSucce2 = true;
+							isNoTime = true;
 						}
 
 						if (col < 8 || !int.TryParse(temp[(int)DataCategory.tempo], out tempo)) {
 							tempo = 0;
-							isSucce3 = true;
+							isNoTempo = true;
 						}
 
 						++record;
@@ -300,13 +300,13 @@ namespace GST_Data_Manager
 						dr[(int)DataCategory.dist] = dist;
 						dr[(int)DataCategory.meet] = meet;
 						dr[(int)DataCategory.club] = club;
-						if (!isSucce) {
+						if (!isNoDate) {
 							dr[(int)DataCategory.date] = date;
 						}
-						if (!isSucce2) {
+						if (!isNoTime) {
 							dr[(int)DataCategory.time] = time;
 						}
-						if (!isSucce3) {
+						if (!isNoTempo) {
 							dr[(int)DataCategory.tempo] = tempo;
 						}
 						dt.Rows.Add(dr);
@@ -399,12 +399,12 @@ namespace GST_Data_Manager
 
 			// ファイルを新しい順に読み込む
 			_fileInfoList.Sort(CompareLastWriteTimeDesc);
-			bool isSucce2;
+			bool isNoTempo;
 
 			int record = 0;
 
 			int filecount = 0;
-			int filecount2 = _fileInfoList.Count;
+			int fileTotal = _fileInfoList.Count;
 			int percent = 0;
 			bool isAdd = false;
 
@@ -426,7 +426,7 @@ namespace GST_Data_Manager
 				}
 
 				++filecount;
-				percent = filecount * 100 / filecount2;
+				percent = filecount * 100 / fileTotal;
 				percent = (percent < 100) ? percent : 100;
 				if (percent % 10 == 0 && worker != null) {
 					worker.ReportProgress(percent, "アクセス中･･･");
@@ -454,8 +454,8 @@ namespace GST_Data_Manager
 							continue;
 						}
 
-						bool isSucce = false;
-						isSucce2 = false;
+						bool isNoTime = false;
+						isNoTempo = false;
 
 						// 変換可能か
 						if (double.TryParse(temp[(int)DataCategory.head], out head) &&
@@ -472,11 +472,11 @@ namespace GST_Data_Manager
 							// empty field.
 							if (col < 7 || !DateTime.TryParse(temp[(int)DataCategory.time], out time)) {
 								time = DateTime.Today;
-								isSucce = true;
+								isNoTime = true;
 							}
 							if (col < 8 || !int.TryParse(temp[(int)DataCategory.tempo], out tempo)) {
 								tempo = 0;
-								isSucce2 = true;
+								isNoTempo = true;
 							}
 
 							dr = dt.NewRow();
@@ -486,10 +486,10 @@ namespace GST_Data_Manager
 							dr[(int)DataCategory.meet] = meet;
 							dr[(int)DataCategory.club] = club;
 							dr[(int)DataCategory.date] = date;
-							if (!isSucce) {
+							if (!isNoTime) {
 								dr[(int)DataCategory.time] = time;
 							}
-							if (!isSucce2) {
+							if (!isNoTempo) {
 								dr[(int)DataCategory.tempo] = tempo;
 							}
 							dt.Rows.Add(dr);
@@ -795,7 +795,7 @@ namespace GST_Data_Manager
 			int record = 0;
 
 			int filecount = 0;
-			int filecount2 = _fileInfoList.Count;
+			int fileTotal = _fileInfoList.Count;
 			int percent = 0;
 
 			if (worker != null) {
@@ -812,7 +812,7 @@ namespace GST_Data_Manager
 				}
 
 				++filecount;
-				percent = filecount * 100 / filecount2;
+				percent = filecount * 100 / fileTotal;
 				percent = (percent < 100) ? percent : 100;
 				if (percent % 10 == 0 && worker != null) {
 					worker.ReportProgress(percent, "アクセス中･･･");
@@ -1329,7 +1329,7 @@ namespace GST_Data_Manager
 		/// <returns></returns>
 		public DataTable GetPlotData_Tempo(string header, string club)
 		{
-			DataTable ds = new DataTable("GetPlotData_Date");
+			DataTable ds = new DataTable("GetPlotData_Tempo");
 			ds.Columns.Add("テンポ", typeof(int));
 			ds.Columns.Add("最大", typeof(double));
 			ds.Columns.Add("平均", typeof(double));
