@@ -72,9 +72,8 @@ namespace GST_Data_Manager
                 double uv_AVE = 0.0;
                 int count = 0;
 
-                foreach (double i_src in list)
+                foreach (double i in list)
                 {
-                    double i = (double)i_src;
                     // Values at or below 0.001 are ignored. If none remain, count stays 0 and no
                     // needle is drawn.
                     if (i > 0.001)

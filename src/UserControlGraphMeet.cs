@@ -85,9 +85,8 @@ namespace GST_Data_Manager
             double[] tempos = { 1.6, 1.4, 1.35, 1.3 }; // Hz fast,nomal,slow,slower
 
             Random rnd = new Random();
-            foreach (double i_src in list)
+            foreach (double i in list)
             {
-                double i = (double)i_src;
                 // Values below 0.001 count as no measurement and draw nothing.
                 if (i < 0.001) continue;
                 double tempo = i;
