@@ -37,7 +37,7 @@ namespace GST_Data_Manager
             this.AutoGenerateColumns = false;
             this.AutoSize = false;
 
-                        this.AllowUserToResizeColumns = false;
+            this.AllowUserToResizeColumns = false;
             this.AllowUserToResizeRows = false;
             this.AllowUserToAddRows = false;
             this.AllowUserToDeleteRows = false;
@@ -47,7 +47,7 @@ namespace GST_Data_Manager
             this.ReadOnly = true;
             this.MultiSelect = false;
 
-                      this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.BackgroundColor = System.Drawing.Color.White;
             this.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
 
@@ -125,10 +125,10 @@ namespace GST_Data_Manager
             // Rows past the table's end stay blank. DBNull leaves the cell empty.
             if (VirtualMode && e.RowIndex < data.Rows.Count)
             {
-                object data2 = data.Rows[e.RowIndex][headList[e.ColumnIndex]];
-                if (data2 != System.DBNull.Value)
+                object value = data.Rows[e.RowIndex][headList[e.ColumnIndex]];
+                if (value != System.DBNull.Value)
                 {
-                    e.Value = data2;
+                    e.Value = value;
                 }
             }
         }
