@@ -723,27 +723,27 @@ namespace GST_Data_Manager
         private static int CompareDate(object val1, object val2)
         {
             int result;
-            DateTime cellValue11;
+            DateTime cellValue1;
             if (val1 is DateTime)
             {
-                cellValue11 = (DateTime) val1;
+                cellValue1 = (DateTime) val1;
             }
             else
             {
                 // A cell that is not a DateTime, such as an empty one, sorts as the earliest date.
-                cellValue11 = DateTime.MinValue;
+                cellValue1 = DateTime.MinValue;
             }
 
-            DateTime cellValue21;
+            DateTime cellValue2;
             if (val2 is DateTime)
             {
-                cellValue21 = (DateTime) val2;
+                cellValue2 = (DateTime) val2;
             }
             else
             {
-                cellValue21 = DateTime.MinValue;
+                cellValue2 = DateTime.MinValue;
             }
-            result = DateTime.Compare(cellValue11, cellValue21);
+            result = DateTime.Compare(cellValue1, cellValue2);
             return result;
         }
 

@@ -74,7 +74,7 @@ namespace GST_Data_Manager
         public bool SetDataPath2(string path)
         {
             bool ret = false;
-            bool cansel = false;
+            bool cancel = false;
             try
             {
                 if (path != "")
@@ -95,14 +95,14 @@ namespace GST_Data_Manager
                     }
                     else
                     {
-                        cansel = true;
+                        cancel = true;
                     }
                 }
             }
             catch (Exception)
             {
             }
-            if (!ret && !cansel)
+            if (!ret && !cancel)
             {
                 System.Windows.Forms.MessageBox.Show("データ保存フォルダを設定できませんでした。", "GSTデータ管理",
                     System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
